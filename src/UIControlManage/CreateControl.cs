@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using DevExpress.XtraNavBar;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using UIDataManage.Entity;
@@ -315,7 +314,7 @@ namespace UIControlManage
                 // Every item built through the creator table passes through here, so an item whose
                 // control ID appears in the quick-access list is linked into the quick toolbar
                 // wherever it is built: in a page group, inside a drop-down menu or on its own.
-                AddQuickAccessToolbar(ris, ribbon, result);
+                if (null != result) AddQuickAccessToolbar(ris, ribbon, result);
                 return result;
             }
             return null;
