@@ -39,7 +39,7 @@ namespace UIControlManage.Tests
                 {
                     Control(1, 100, ControlType.Button, funcID: 1),
                     Control(2, 100, ControlType.Check, funcID: 2, order: 1),
-                    Control(3, 101, ControlType.Menu, funcID: 1),
+                    Control(3, 101, ControlType.Menu, funcID: 3),
                     Control(4, 101, ControlType.Button, funcID: 1, parentID: 3),
                     Control(5, -1, ControlType.Button, funcID: 1),
                 },
