@@ -11,12 +11,12 @@ namespace BAS.Resources
     /// </summary>
     public class ResMng
     {
-        private static StringResource strRes;
-        private static ImageResource imgRes = new ImageResource(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images"));
+        private static readonly StringResource strRes = new StringResource(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Strings.txt"));
+        private static readonly ImageResource imgRes = new ImageResource(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images"));
 
         public static StringResource StrRes()
         {
-            return strRes ?? (strRes = new StringResource(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Strings.txt")));
+            return strRes;
         }
 
         public static ImageResource ImgRes()

@@ -22,7 +22,7 @@ namespace UIControlManage
             var creator = new CreateControl();
             foreach (var sb in startButtons.Where(p => p.RibbonID == ribbonID).OrderBy(p => p.OrderIndex))
             {
-                menu.ItemLinks.Add(creator.CreateBarButtonItem(new UIButton() { ControlID = sb.ID }, sb), sb.BeginGroup);
+                menu.ItemLinks.Add(creator.CreateBarButtonItem(new UIButton(), sb), sb.BeginGroup);
             }
             ribbon.ApplicationButtonDropDownControl = menu;
         }
