@@ -590,7 +590,7 @@ namespace UIControlManage
         {
             BarSubItem bsi = new BarSubItem();
             bsi.Caption = ResMng.StrRes().GetString(controlData.Caption);
-            bsi.Name = controlData.Caption;
+            bsi.Name = controlData.Name;
             bsi.Glyph = bsi.LargeGlyph = ResMng.ImgRes().GetImage(controlData.Glyph);
             bsi.RibbonStyle = (RibbonItemStyles.SmallWithText |
                                 RibbonItemStyles.SmallWithoutText |

@@ -85,8 +85,8 @@ namespace UIControlManage
             if (DataManage<UIListener>.GetAllEntityList(ref listeners))
             {
                 this.uiListeners = listeners.ToLookup(p => p.EventID);
-                // The handler is attached on every successful load, so calling LoadMethodConfig
-                // again adds it once more.
+                // Detached first, so a reload leaves the handler attached at most once.
+                EventHelper.Instance.FetechListener -= this.Instance_FetechListener;
                 if (listeners.Count > 0)
                     EventHelper.Instance.FetechListener += this.Instance_FetechListener;
             }
