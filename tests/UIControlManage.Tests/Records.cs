@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UIControlManage;
 using UIDataManage.Entity;
 
 namespace UIControlManage.Tests
