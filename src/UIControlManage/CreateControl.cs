@@ -104,16 +104,16 @@ namespace UIControlManage
             // Existing links are matched to the incoming records by control ID. Matching links get
             // the new caption and record, so a later click invokes the new record's function.
             // Links whose tag is not a UIControl are ignored.
-            foreach (BarItemLink newRow in pageGroup.ItemLinks)
+            foreach (BarItemLink link in pageGroup.ItemLinks)
             {
-                var ci = newRow.Item.Tag as UIControl;
+                var ci = link.Item.Tag as UIControl;
                 if (ci == null) continue;
                 items.Add(ci);
                 var ctrl = controls.FirstOrDefault(p => p.ID == ci.ID);
                 if (ctrl != null)
                 {
-                    newRow.Item.Caption = ResMng.StrRes().GetString(ctrl.Caption);
-                    newRow.Item.Tag = ctrl;
+                    link.Item.Caption = ResMng.StrRes().GetString(ctrl.Caption);
+                    link.Item.Tag = ctrl;
                 }
             }
             // Only records whose ID matched no existing link become new buttons, so calling this
@@ -141,13 +141,13 @@ namespace UIControlManage
             // Links are collected first and removed afterwards, because removing them while
             // enumerating ItemLinks would change the collection under the loop.
             var items = new List<BarItemLink>();
-            foreach (BarItemLink newRow in pageGroup.ItemLinks)
+            foreach (BarItemLink link in pageGroup.ItemLinks)
             {
-                var ci = newRow.Item.Tag as UIControl;
+                var ci = link.Item.Tag as UIControl;
                 if (ci == null) continue;
                 if (controls.Any(p => p.ID == ci.ID))
                 {
-                    items.Add(newRow);
+                    items.Add(link);
                 }
             }
             for (int i = 0; i < items.Count; i++)
@@ -423,14 +423,14 @@ namespace UIControlManage
         /// <returns></returns>
         public RibbonControl CreateRibbonControl(UIRibbon data, RibbonPage[] pageList, List<BarItem> items)
         {
-            RibbonControl gbc = new RibbonControl();
-            gbc.Name = data.Name;
-            gbc.Visible = data.Visable;
-            gbc.RibbonStyle = RibbonControlStyle.Office2010;
-            gbc.Items.Add(gbc.ExpandCollapseItem);
-            gbc.Items.AddRange(items.ToArray());
-            gbc.Pages.AddRange(pageList);
-            return gbc;
+            RibbonControl ribbon = new RibbonControl();
+            ribbon.Name = data.Name;
+            ribbon.Visible = data.Visable;
+            ribbon.RibbonStyle = RibbonControlStyle.Office2010;
+            ribbon.Items.Add(ribbon.ExpandCollapseItem);
+            ribbon.Items.AddRange(items.ToArray());
+            ribbon.Pages.AddRange(pageList);
+            return ribbon;
         }
 
         /// <summary>
