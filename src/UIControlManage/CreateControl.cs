@@ -471,10 +471,9 @@ namespace UIControlManage
         public BarItem CreateBarItem(UIControl data, List<UIButton> buttonInfList, List<UICheck> checkInfList, List<UIMenu> menuInfList)
         {
             BarItem bi = null;
-            // TypeID 1 is a button, 2 a check box and 3 a menu. Any other value returns null. When
-            // no matching detail record exists, an empty default record is used, so the item is
-            // still built.
-            if (data.TypeID == 1)
+            // Control types other than Button, Check and Menu return null. When no matching detail
+            // record exists, an empty default record is used, so the item is still built.
+            if (data.CtrlType == ControlType.Button)
             {
                 UIButton bd = buttonInfList.FirstOrDefault(f => f.ControlID == data.ID);
                 if (bd == null)
@@ -483,7 +482,7 @@ namespace UIControlManage
                 }
                 bi = CreateBarButtonItem(bd, data);
             }
-            else if (data.TypeID == 2)
+            else if (data.CtrlType == ControlType.Check)
             {
                 UICheck cd = checkInfList.FirstOrDefault(f => f.ControlID == data.ID);
                 if (cd == null)
@@ -492,7 +491,7 @@ namespace UIControlManage
                 }
                 bi = CreateBarCheckItem(cd, data);
             }
-            else if (data.TypeID == 3)
+            else if (data.CtrlType == ControlType.Menu)
             {
                 UIMenu md = menuInfList.FirstOrDefault(f => f.ControlID == data.ID);
                 if (md == null)
