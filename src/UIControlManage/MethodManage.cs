@@ -47,16 +47,15 @@ namespace UIControlManage
             if (!this.uiListeners.Contains(eventID))
                 return false;
 
-            var l = this.uiListeners[eventID];
             listeners = new List<ModuleInterface.EventCenter.IListener>();
-            foreach (var ls in l)
+            foreach (var ls in this.uiListeners[eventID])
             {
-                string uiListener = "";
-                if (this.uiObjectList.TryGetValue(ls.ObjID, out uiListener))
+                string className;
+                if (this.uiObjectList.TryGetValue(ls.ObjID, out className))
                 {
                     try
                     {
-                        var listener = ReflectCreator.CreateObject<ModuleInterface.EventCenter.IListener>(uiListener);
+                        var listener = ReflectCreator.CreateObject<ModuleInterface.EventCenter.IListener>(className);
                         if (null != listener)
                             listeners.Add(listener);
                     }
@@ -81,7 +80,7 @@ namespace UIControlManage
 
             this.LoadFunctionConfig();
 
-            var listeners = null as List<UIListener>;
+            List<UIListener> listeners = null;
             if (DataManage<UIListener>.GetAllEntityList(ref listeners))
             {
                 this.uiListeners = listeners.ToLookup(p => p.EventID);
