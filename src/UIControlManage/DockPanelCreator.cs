@@ -74,10 +74,9 @@ namespace UIControlManage
         private static List<DockPanel> CreateGroupPanels(IGrouping<int, UIDockPanel> gp)
         {
             List<DockPanel> panelTabs = null;
-            Control plugin = null;
             foreach (var p in gp)
             {
-                plugin = null;
+                Control plugin = null;
                 if (p.Visable && p.Enabled)
                 {
                     // FunctionID -1 gives an empty panel with no hosted control.
@@ -126,8 +125,7 @@ namespace UIControlManage
                 return containerList.ToArray();
             }
 
-            var panelGroups = refTree[-1];
-            foreach (var g in panelGroups)
+            foreach (var g in refTree[-1])
             {
                 var gPanel = CreateTreeGroupPanel(g, refTree, leafPanels);
                 if (null != gPanel)
@@ -163,13 +161,13 @@ namespace UIControlManage
 
             // If the group has no children the lookup yields an empty sequence and the loop below
             // returns null.
-            var p = refTree[group.Item2];
-            if (1 == p.Count())
+            var children = refTree[group.Item2];
+            if (1 == children.Count())
             {
-                var child = CreateTreeGroupPanel(p.First(), refTree, leafPanels);
+                var child = CreateTreeGroupPanel(children.First(), refTree, leafPanels);
                 if (null == child)
                 {
-                    LogHelper.Instance.ErrorFormat("无法正确创建子分组浮动栏：childGroup = {0}", p.First().Item2);
+                    LogHelper.Instance.ErrorFormat("无法正确创建子分组浮动栏：childGroup = {0}", children.First().Item2);
                     return null;
                 }
 
@@ -177,7 +175,7 @@ namespace UIControlManage
                 return child;
             }
             DockPanel groupPanel = null;
-            foreach (var gp in p)
+            foreach (var gp in children)
             {
                 var childPanel = CreateTreeGroupPanel(gp, refTree, leafPanels);
                 if (null == childPanel) continue;
