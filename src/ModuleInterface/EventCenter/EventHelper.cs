@@ -22,8 +22,8 @@ namespace ModuleInterface.EventCenter
         public bool SendEvent(int eventID, object eventArgs)
         {
             List<IListener> listeners;
-            var fetech = this.FetechListener;
-            if (null == fetech || !fetech(eventID, out listeners)) return false;
+            var handler = this.FetechListener;
+            if (null == handler || !handler(eventID, out listeners)) return false;
             foreach (var listener in listeners)
             {
                 listener.OnEvent(eventID, eventArgs);
